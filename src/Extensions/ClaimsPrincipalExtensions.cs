@@ -1,5 +1,4 @@
-using VeldaBex.Common.Utilities.Token;
-using VeldaBex.Common.Utilities.TokenModels;
+using IdentityModel;
 using Newtonsoft.Json;
 using System.Security.Claims;
 

@@ -26,6 +26,10 @@ public class ApiStandarOptions
     public string QueueName { get; set; }
 }
 
+public class CompanyAdminOptions
+{
+}
+
 public class ColorOptions
 {
     public string Color { get; set; }
