@@ -32,9 +32,8 @@ public class ApiResult<T>
 
   public static ApiResult<T> Failed(int code, string property, string errorText, string correlationId = null)
   {
-    // The template names four values but only three are passed, so correlationId is logged under
-    // the eventId slot.
-    Log.Logger.Error("Code: {@code}, Error Text: {@errorText}, EventId: {@eventId}  CorrelationId: {@correlationId}", code, errorText, correlationId);
+    // This overload has no event id, so that slot is logged as null.
+    Log.Logger.Error("Code: {@code}, Error Text: {@errorText}, EventId: {@eventId}  CorrelationId: {@correlationId}", code, errorText, null, correlationId);
     // The single property and its error text become the only entry in Errors.
     return new ApiResult<T> { StatusCode = code, Property = property, ErrorText = errorText, Errors = new Dictionary<string, string>() { { property, errorText } }, Successful = false, CorrelationId = correlationId };
   }

@@ -243,9 +243,9 @@ public class Functions
     int result;
     do
     {
-      // Next excludes its upper bound, so results fall in min to max - 2; for example min 1 and
-      // max 5 give 1, 2 or 3.
-      result = ran.Next(min, max - 1);
+      // Next excludes its upper bound, so results fall in min to max - 1; for example min 1 and
+      // max 5 give 1, 2, 3 or 4.
+      result = ran.Next(min, max);
     } while (notEqual.HasValue && result == notEqual.Value);
 
     return result;
