@@ -1,4 +1,6 @@
 using Newtonsoft.Json;
+using System.Net;
+using System.Numerics;
 using System.Reflection;
 using System.Security.Cryptography;
 using System.Text;
@@ -10,7 +12,7 @@ namespace VeldaBex.Common.Utilities.Convertors;
 /// </summary>
 public class Functions
 {
-  private static readonly Random random = new Random();
+  private static readonly Random random = Random.Shared;
 
   /// <summary>
   /// Rounds up, so 25 records at page size 10 give 3 pages and 20 records give 2; a page size of
@@ -60,8 +62,8 @@ public class Functions
   {
     if (entity == null) { return false; }
 
-    // Accepts at most one dot and then parses the rest as an int, so "12.5" passes, "1.2.3" fails
-    // and "1,5" fails.
+    // Accepts at most one dot and then parses the rest as an integer, so "12.5" passes, "1.2.3"
+    // fails and "1,5" fails.
     var s = entity.ToString();
     var count = 0;
     var i = 0;
@@ -71,12 +73,10 @@ public class Functions
       count++;
     }
     if (count > 1) { return false; }
-    // With the dot removed, the digits on both sides must fit in an int together, so a long
-    // fraction can fail even when the value is small.
+    // With the dot removed, the digits on both sides are parsed as one integer of any length.
     s = s.Replace(".", "");
 
-    int dummy;
-    return int.TryParse(s, out dummy);
+    return BigInteger.TryParse(s, out _);
   }
 
   #endregion NUMERIC VALIDATIONS
@@ -243,9 +243,8 @@ public class Functions
     int result;
     do
     {
-      // Next excludes its upper bound, so results fall in min to max - 1; for example min 1 and
-      // max 5 give 1, 2, 3 or 4.
-      result = ran.Next(min, max);
+      // Both bounds are included; for example min 1 and max 5 give 1, 2, 3, 4 or 5.
+      result = (int)ran.NextInt64(min, (long)max + 1);
     } while (notEqual.HasValue && result == notEqual.Value);
 
     return result;
@@ -261,8 +260,8 @@ public class Functions
   {
     if (queryparamsdict == null || queryparamsdict.Count == 0)
       return url;
-    // Keys and values are joined as given, with no URL encoding.
-    var queryparams = queryparamsdict.Select(kvp => kvp.Key + "=" + kvp.Value).ToList();
+    // Keys and values are URL encoded, so a space becomes "+" and "&" becomes "%26".
+    var queryparams = queryparamsdict.Select(kvp => WebUtility.UrlEncode(kvp.Key) + "=" + WebUtility.UrlEncode(kvp.Value)).ToList();
     // Always adds "?", so a url that already has a query ends up with two.
     var result = url + "?" + string.Join("&", queryparams);
     return result;

@@ -20,22 +20,21 @@ namespace VeldaBex.Common.Utilities.Extensions
         }
 
         /// <summary>
-        /// The string branch dereferences the value directly, so a null string throws here instead
-        /// of returning true like other types.
+        /// A null string returns true, like null or default values of other types.
         /// </summary>
         public static bool HasWhitespaces<T>(this T value)
         {
-            return typeof(T) == typeof(string) ? (value as string).Contains(@" ") : value is null || value.Equals(default(T));
+            return typeof(T) == typeof(string) ? (value as string)?.Contains(@" ") ?? true : value is null || value.Equals(default(T));
         }
 
         public static bool StartWithWhitespaces<T>(this T value)
         {
-            return typeof(T) == typeof(string) ? (value as string).StartsWith(@" ") : value is null || value.Equals(default(T));
+            return typeof(T) == typeof(string) ? (value as string)?.StartsWith(@" ") ?? true : value is null || value.Equals(default(T));
         }
 
         public static bool EndWithWhitespaces<T>(this T value)
         {
-            return typeof(T) == typeof(string) ? (value as string).EndsWith(@" ") : value is null || value.Equals(default(T));
+            return typeof(T) == typeof(string) ? (value as string)?.EndsWith(@" ") ?? true : value is null || value.Equals(default(T));
         }
 
         /// <summary>
@@ -96,12 +95,12 @@ namespace VeldaBex.Common.Utilities.Extensions
         public static bool IsLast<T>(this IEnumerable<T> items, T item)
         {
             var itemValue = items.LastOrDefault();
-            return itemValue is null ? false : item.Equals(itemValue);
+            return itemValue is null ? false : Equals(item, itemValue);
         }
         public static bool IsFirst<T>(this IEnumerable<T> items, T item)
         {
             var itemValue = items.FirstOrDefault();
-            return itemValue is null ? false : item.Equals(itemValue);
+            return itemValue is null ? false : Equals(item, itemValue);
         }
         public static bool IsFirstOrLast<T>(this IEnumerable<T> items, T item)
         {
@@ -142,7 +141,7 @@ namespace VeldaBex.Common.Utilities.Extensions
             return value.GetType().GetProperties()
          .Where(prop => prop.GetValue(value) is IList list
                       ? list.Count != 0
-                      : !prop.GetValue(value).IsNullOrEmpty())
+                      : prop.GetValue(value) != null && !IsNullOrEmpty(Cast(prop.GetValue(value), prop.GetValue(value).GetType())))
          .Select(p => p.GetValue(value, null).ToString()).ToArray();
         }
 

@@ -10,7 +10,7 @@ public class QueryAndListTests
     {
         var query = new Dictionary<string, string> { { "page", "2" }, { "size", "50" }, { "q", "a b" } };
 
-        Assert.Equal("https://api.example.test/orders?page=2&size=50&q=a b", Functions.AddQueryParams("https://api.example.test/orders", query));
+        Assert.Equal("https://api.example.test/orders?page=2&size=50&q=a+b", Functions.AddQueryParams("https://api.example.test/orders", query));
         Assert.Equal("https://api.example.test/orders", Functions.AddQueryParams("https://api.example.test/orders", new Dictionary<string, string>()));
         Assert.Equal("https://api.example.test/orders", Functions.AddQueryParams("https://api.example.test/orders", null));
     }

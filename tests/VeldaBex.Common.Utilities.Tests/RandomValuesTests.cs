@@ -19,11 +19,11 @@ public class RandomValuesTests
     }
 
     [Fact]
-    public void GetRandomInt_ReachesEachValueBelowMaxAndSkipsNotEqual()
+    public void GetRandomInt_ReachesEachValueUpToMaxAndSkipsNotEqual()
     {
         var drawn = Enumerable.Range(0, 200).Select(_ => Functions.GetRandomInt(1, 4, 2)).ToHashSet();
 
-        Assert.Equal(new HashSet<int> { 1, 3 }, drawn);
+        Assert.Equal(new HashSet<int> { 1, 3, 4 }, drawn);
         Assert.Equal(5, Functions.GetRandomInt(5, 5));
     }
 }

@@ -19,7 +19,7 @@ public class ValueChecksTests
         Assert.True(Functions.IsDouble(7));
         Assert.False(Functions.IsDouble("1.2.3"));
         Assert.False(Functions.IsDouble("1,5"));
-        Assert.False(Functions.IsDouble("0.12345678901"));
+        Assert.True(Functions.IsDouble("0.12345678901"));
         Assert.False(Functions.IsDouble(null));
     }
 
@@ -47,7 +47,7 @@ public class ValueChecksTests
         Assert.True("a ".EndWithWhitespaces());
         Assert.False(" a".EndWithWhitespaces());
         Assert.True(0.HasWhitespaces());
-        Assert.Throws<NullReferenceException>(() => ((string)null).HasWhitespaces());
+        Assert.True(((string)null).HasWhitespaces());
     }
 
     [Fact]
