@@ -10,6 +10,6 @@ namespace VeldaBex.Common.Utilities.Base
     /// Rounds up, for example 25 items at size 10 give 3; a PageSize of zero throws
     /// DivideByZeroException.
     /// </summary>
-    public int TotalPages => (int)Math.Ceiling((decimal)TotalItems / (decimal)PageSize);
+    public int TotalPages => (int)Math.Ceiling((decimal)TotalItems / PageSize);
   }
 }

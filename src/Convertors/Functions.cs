@@ -21,9 +21,9 @@ public class Functions
   public static int CalculateTotalPages(long numberOfRecords, int pageSize)
   {
     // Only the remainder is used here, to decide whether a partial last page exists.
-    Math.DivRem(numberOfRecords, pageSize, out long reminder);
+    Math.DivRem(numberOfRecords, pageSize, out long remainder);
     var result = 0;
-    if (reminder > (long)0)
+    if (remainder > 0)
       result = (int)(numberOfRecords / pageSize) + 1;
     else
       result = (int)(numberOfRecords / pageSize);
@@ -49,8 +49,7 @@ public class Functions
     // A null object counts as not numeric instead of throwing on ToString.
     if (entity == null) { return false; }
 
-    var dummy = 0;
-    return int.TryParse(entity.ToString(), out dummy);
+    return int.TryParse(entity.ToString(), out _);
   }
 
   /// <summary>

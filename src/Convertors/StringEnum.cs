@@ -25,7 +25,7 @@ namespace VeldaBex.Common.Utilities.Convertors
         /// </summary>
         public static string GetAttributeStringValue(System.Enum value)
         {
-            var result = (string)null;
+            string result = null;
 
             var type = value.GetType();
 
