@@ -27,7 +27,7 @@ public class ApiResult<T>
   {
     Log.Logger.Error("Code: {@code}, Error Text: {@errorText}, EventId: {@eventId}  CorrelationId: {@correlationId}", code, errorText, eventId, correlationId);
     // A missing eventId is stored as 0.
-    return new ApiResult<T> { StatusCode = code, ErrorText = errorText, Errors = errors, Successful = false, EventId = eventId.HasValue ? eventId.Value : 0, CorrelationId = correlationId };
+    return new ApiResult<T> { StatusCode = code, ErrorText = errorText, Errors = errors, Successful = false, EventId = eventId ?? 0, CorrelationId = correlationId };
   }
 
   public static ApiResult<T> Failed(int code, string property, string errorText, string correlationId = null)

@@ -26,7 +26,7 @@ namespace VeldaBex.Common.Utilities.Convertors
         public static List<string> DeserializeError<TError>(string httpErrorContent)
         {
             List<string> errors = new List<string>();
-            var responseError = JsonConvert.DeserializeObject<TError>(httpErrorContent, new JsonSerializerSettings
+            JsonConvert.DeserializeObject<TError>(httpErrorContent, new JsonSerializerSettings
             {
                 Error = (sender, args) =>
                 {

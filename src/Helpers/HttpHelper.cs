@@ -33,8 +33,7 @@ public static class HttpHelper
     }
     public static HttpContent CreateStringContent(object content, string contenttype)
     {
-        string serial;
-        serial = JsonConvert.SerializeObject(content, Newtonsoft.Json.Formatting.Indented);
+        var serial = JsonConvert.SerializeObject(content, Newtonsoft.Json.Formatting.Indented);
 
         var stringPayload = new StringContent(serial, Encoding.UTF8, contenttype);
 
@@ -43,9 +42,8 @@ public static class HttpHelper
 
     public static T DeserializeXmlFromStream<T>(Stream stream)
     {
-        XmlSerializer serialisador = new XmlSerializer(typeof(T));
-        T ResultadoXML = (T)serialisador.Deserialize(XmlReader.Create(stream));
-        return ResultadoXML;
+        XmlSerializer serializer = new XmlSerializer(typeof(T));
+        return (T)serializer.Deserialize(XmlReader.Create(stream));
     }
 
     private static void SerializeJsonIntoStream(object value, Stream stream)
@@ -78,9 +76,8 @@ public static class HttpHelper
                 return searchResult;
             }
         }
-        catch (Exception ex)
+        catch (Exception)
         {
-            var aux = ex.Message;
         }
 
         return default(T);
