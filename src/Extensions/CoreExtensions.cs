@@ -126,9 +126,7 @@ namespace VeldaBex.Common.Utilities.Extensions
                 throw new ArgumentNullException(nameof(value), $"{nameof(value)} cannot be null.");
 
             return value.GetType().GetProperties()
-                .Where(prop => prop.GetValue(value) is IList list
-                      ? list.Count != 0
-                      : prop.GetValue(value) != null && !IsNullOrEmpty(Cast(prop.GetValue(value), prop.GetValue(value).GetType())))
+                .Where(prop => IsFilled(prop.GetValue(value)))
                 .Select(p => p.Name).ToArray();
 
         }
@@ -139,9 +137,7 @@ namespace VeldaBex.Common.Utilities.Extensions
                 throw new ArgumentNullException(nameof(value), $"{nameof(value)} cannot be null.");
 
             return value.GetType().GetProperties()
-         .Where(prop => prop.GetValue(value) is IList list
-                      ? list.Count != 0
-                      : prop.GetValue(value) != null && !IsNullOrEmpty(Cast(prop.GetValue(value), prop.GetValue(value).GetType())))
+         .Where(prop => IsFilled(prop.GetValue(value)))
          .Select(p => p.GetValue(value, null).ToString()).ToArray();
         }
 
@@ -152,6 +148,13 @@ namespace VeldaBex.Common.Utilities.Extensions
             var schemeField = jsonFields.SingleOrDefault(x => x.Contains(propertyName, StringComparison.OrdinalIgnoreCase));
 
             return $"{schemeField}={value}";
+        }
+
+        private static bool IsFilled(object propertyValue)
+        {
+            return propertyValue is IList list
+                ? list.Count != 0
+                : propertyValue != null && !IsNullOrEmpty(Cast(propertyValue, propertyValue.GetType()));
         }
 
         //Helper method to cast dynamic to type.
